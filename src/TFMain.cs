@@ -161,7 +161,7 @@ namespace Mivenix.ReArm
 		private void LoadSettings()
 		{
 			ADOConnection.ConnectionTimeout = Mivenix.GlobalUnit.TGlobal.nConnectionTimeout;
-			ADOConnection.ConnectionTimeout = Mivenix.GlobalUnit.TGlobal.nCommandTimeout;
+			ADOConnection.CommandTimeout = Mivenix.GlobalUnit.TGlobal.nCommandTimeout;
 		}
 		
 		private void LoadConnections()

@@ -1,0 +1,22 @@
+using System.ComponentModel;
+using Mivenix.Support;
+
+namespace Mivenix.DatabaseUnit
+{
+	public static class UnitDatabaseUnit
+	{
+		public static readonly TADOConnection Connection = new();
+
+		public static void setConnectionString(string p_sConnectionString) => Connection.ConnectionString = p_sConnectionString;
+	}
+
+	public class TMivenixQuery : TADODataSet
+	{
+		public TMivenixQuery(Component AOwner)
+		{
+			Connection = UnitDatabaseUnit.Connection;
+		}
+
+		public void AddSql(string p_sLine) => CommandText += p_sLine + "\r\n";
+	}
+}

@@ -1,0 +1,4 @@
+namespace Mivenix.SyncCommonUnit
+{
+	public enum TESyncOperation { Insert, Update, Delete }
+}
