@@ -12,7 +12,7 @@ namespace Mivenix.DatabaseUnit
 
 	public class TMivenixQuery : TADODataSet
 	{
-		public TMivenixQuery(Component AOwner)
+		public TMivenixQuery(Component p_Owner)
 		{
 			Connection = UnitDatabaseUnit.Connection;
 		}
