@@ -8,6 +8,13 @@ namespace Mivenix.DatabaseUnit
 		public static readonly TADOConnection Connection = new();
 
 		public static void setConnectionString(string p_sConnectionString) => Connection.ConnectionString = p_sConnectionString;
+
+		public static void ExecSql(string p_sSql)
+		{
+			var cmd = new TADOCommand {Connection = Connection, CommandText = p_sSql};
+			try { cmd.Execute(); }
+			finally { cmd.Dispose(); }
+		}
 	}
 
 	public class TMivenixQuery : TADODataSet

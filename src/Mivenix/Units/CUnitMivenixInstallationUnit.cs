@@ -18,14 +18,8 @@ namespace Mivenix.MivenixInstallationUnit
 
 		public void Save()
 		{
-			var cmd = new TADOCommand {Connection = UnitDatabaseUnit.Connection};
-			try
-			{
-				cmd.CommandText = SysUtils.Format("UPDATE InstallationID SET iid_installationId = %s, iid_name = %s",
-					new object[] {SysUtils.QuotedStr(sInstallationId), SysUtils.QuotedStr(sName)}, null);
-				cmd.Execute();
-			}
-			finally { cmd.Dispose(); }
+			UnitDatabaseUnit.ExecSql(SysUtils.Format("UPDATE InstallationID SET iid_installationId = %s, iid_name = %s",
+				new object[] {SysUtils.QuotedStr(sInstallationId), SysUtils.QuotedStr(sName)}, null));
 		}
 	}
 

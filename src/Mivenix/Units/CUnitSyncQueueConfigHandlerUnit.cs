@@ -22,14 +22,8 @@ namespace Mivenix.SyncQueueConfigHandlerUnit
 		public static void SyncInstallation(string p_sName, string p_sTag, string p_sHash, string p_sDescription, int p_nVersion, TESyncOperation p_eOperation)
 		{
 			string sData = new JavaScriptSerializer().Serialize(new {Name = p_sName, Tag = p_sTag, Hash = p_sHash, Description = p_sDescription, Version = p_nVersion});
-			var cmd = new TADOCommand {Connection = UnitDatabaseUnit.Connection};
-			try
-			{
-				cmd.CommandText = SysUtils.Format("INSERT INTO SyncQueue (syq_type, syq_operation, syq_data) VALUES ('Installation', %s, %s)",
-					new object[] {SysUtils.QuotedStr(p_eOperation.ToString()), SysUtils.QuotedStr(sData)}, null);
-				cmd.Execute();
-			}
-			finally { cmd.Dispose(); }
+			UnitDatabaseUnit.ExecSql(SysUtils.Format("INSERT INTO SyncQueue (syq_type, syq_operation, syq_data) VALUES ('Installation', %s, %s)",
+				new object[] {SysUtils.QuotedStr(p_eOperation.ToString()), SysUtils.QuotedStr(sData)}, null));
 		}
 	}
 }
