@@ -60,7 +60,7 @@ namespace Mivenix.ReArm.Tests
 		}
 
 		// Answers the modal forms that open next, one answer each, from a WinForms Timer.
-		public static void Answer(params Action<Form>[] p_Answers)
+		public static Timer Answer(params Action<Form>[] p_Answers)
 		{
 			int nAnswer = 0;
 			Form LastForm = null;
@@ -76,6 +76,7 @@ namespace Mivenix.ReArm.Tests
 				p_Answers[nAnswer - 1](Modal);
 			};
 			Timer.Start();
+			return Timer;
 		}
 
 		public static string MessageText(Form p_MessageBox) =>
