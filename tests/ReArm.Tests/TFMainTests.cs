@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -48,11 +49,15 @@ namespace Mivenix.ReArm.Tests
 				Assert.True(Form.Disconnect1.Enabled);
 
 				string sMessage = null;
-				TTestHelper.Answer(MessageBox => { sMessage = TTestHelper.MessageText(MessageBox); MessageBox.Close(); });
+				Action<Form> Close = MessageBox => { sMessage = TTestHelper.MessageText(MessageBox); MessageBox.Close(); };
+				TTestHelper.Answer(Close, Close);
 				Form.cbConnection.Text = "Provider=Mono.Data.Sqlite;Data Source=/no/such/folder/mivenix.db";
 				Form.btnConnection.PerformClick();
 				Assert.False(string.IsNullOrEmpty(sMessage));
 				Assert.Equal("Disconnected", Form.StatusBar.Items[0].Text);
+				Form.cbConnection.Text = "Provider=SQLOLEDB;Data Source=localhost";
+				Form.btnConnection.PerformClick();
+				Assert.DoesNotContain("Data Provider", sMessage);
 			}
 			finally { Form.Dispose(); }
 		}

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
+using System.Data.OleDb;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -182,7 +183,13 @@ namespace Mivenix.Support
 				Builder.Remove("Provider");
 			}
 			Builder["Connect Timeout"] = ConnectionTimeout;
-			FConnection = DbProviderFactories.GetFactory(sProvider ?? "System.Data.SqlClient").CreateConnection();
+			if (sProvider != null && DbProviderFactories.GetFactoryClasses().Rows.Find(sProvider) == null)
+			{
+				Builder["Provider"] = sProvider;
+				FConnection = new OleDbConnection();
+			}
+			else
+				FConnection = DbProviderFactories.GetFactory(sProvider ?? "System.Data.SqlClient").CreateConnection();
 			FConnection.ConnectionString = Builder.ConnectionString;
 			FConnection.Open();
 		}

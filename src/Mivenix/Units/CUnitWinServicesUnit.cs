@@ -22,7 +22,7 @@ namespace Mivenix.WinServicesUnit
 			try
 			{
 				p_Change(Service);
-				Service.WaitForStatus(p_eStatus);
+				Service.WaitForStatus(p_eStatus, TimeSpan.FromSeconds(30));
 			}
 			finally { Service.Dispose(); }
 		}
