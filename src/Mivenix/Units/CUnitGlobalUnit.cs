@@ -15,7 +15,7 @@ namespace Mivenix.GlobalUnit
 		private static void Clear()
 		{
 			nConnectionTimeout = CnConnectionTimeout;
-			nCommandTimeout = 0;
+			nCommandTimeout = CnCommandTimeout;
 			bShowInstructions = true;
 		}
 
@@ -27,7 +27,7 @@ namespace Mivenix.GlobalUnit
 				try
 				{
 					nConnectionTimeout = IniFile.ReadInteger("Settings", "ConnectionTimeout", CnConnectionTimeout);
-					nCommandTimeout = IniFile.ReadInteger("Settings", "CommandTimeout", 0);
+					nCommandTimeout = IniFile.ReadInteger("Settings", "CommandTimeout", CnCommandTimeout);
 					bShowInstructions = IniFile.ReadBool("Settings", "ShowInstructions", true);
 				}
 				finally { if(IniFile != null) { IniFile.Dispose(); IniFile = null; } }
